@@ -102,6 +102,10 @@ public class AI1 : MonoBehaviour {
 		Destroy(me1);
 	}
 	
+	public void Danger(){
+		music.dangerstart = true;
+	}
+	
 	public void StopChase(){
 		nav.speed = RoamSpeed;
 		ischasing = false;

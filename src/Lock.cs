@@ -20,7 +20,7 @@ public class Lock : MonoBehaviour
     public GameObject menu1;
     public GameObject InputField;
     public Blur blur;
-    public InputField IField;
+    public UnityEngine.UI.InputField IField;
     public string myname;
     public GameObject door;
     public string animdoor="n";

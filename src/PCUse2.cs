@@ -14,8 +14,8 @@ public class PCUse2 : MonoBehaviour
 	public GameObject[] oks;
 	public bool use;
 	public ImageEffects.Blur bluro;
-	public InputField field;
-	public InputField password;
+	public UnityEngine.UI.InputField field;
+	public UnityEngine.UI.InputField password;
 	public FirstPerson.FirstPersonController control;
 	public flashlight light1;
 	public GameObject[] dis;

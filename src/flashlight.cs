@@ -28,7 +28,7 @@ public class flashlight : MonoBehaviour {
 	public float fltime;
 	public float fltime2;
 
-	public flashlight() {
+	public void Awake() {
 		myLight = af.GetComponent("Light") as Light;
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 public class oprst :MonoBehaviour {
-	public InputField IField;
+	public UnityEngine.UI.InputField IField;
 	public GameObject Obiekt;
 	public AudioSource audjo;
 	public void Start () {
