@@ -7,8 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts on an empty scene. Wire fills a script's empty slots as a scene
-/// would: a new object for each GameObject, and for each component a holder object, left
-/// inactive so that a referenced script stays idle unless the test wires it itself.</summary>
+/// would: a new object (with an Animation) for each GameObject, and for each component a holder
+/// object, itself wired and left inactive so that a referenced script stays idle unless the test
+/// wires it.</summary>
 public abstract class World
 {
     protected World()
@@ -29,13 +30,14 @@ public abstract class World
             if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform))
             {
                 var go = new GameObject(f.Name);
+                go.AddComponent<Animation>();
                 f.SetValue(script, f.FieldType == typeof(GameObject) ? go : go.transform);
             }
             else if (f.FieldType.IsSubclassOf(typeof(Component)))
             {
                 var holder = new GameObject(f.Name);
                 holder.SetActive(false);
-                f.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType).Invoke(holder, null));
+                f.SetValue(script, Wire((Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType).Invoke(holder, null)));
             }
         return script;
     }
@@ -54,12 +56,16 @@ public abstract class World
         return Wire(menu);
     }
 
-    /// <summary>A trigger one unit wide on the object: "Playa" is the player's probe.</summary>
-    protected static BoxCollider Touch(Component script, string tag = "Playa")
+    /// <summary>A trigger on the script's object and a probe there with this tag ("Playa" is the
+    /// player's interaction probe); move the probe away to leave.</summary>
+    protected static Transform Touch(Component script, string tag = "Playa")
     {
         script.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         var probe = new GameObject("probe") { tag = tag };
         probe.AddComponent<BoxCollider>();
-        return probe.GetComponent<BoxCollider>();
+        probe.transform.position = script.transform.position;
+        return probe.transform;
     }
+
+    protected static readonly Vector3 away = new Vector3(50, 0, 0);
 }
