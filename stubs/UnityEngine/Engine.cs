@@ -103,7 +103,7 @@ namespace UnityEngine
             foreach (var b in Running()) Send(b, "LateUpdate");
             foreach (var o in destroyQueue.ToArray()) Remove(o);
             destroyQueue.Clear();
-            Input.SetAxis(null, 0);
+            Input.ClearAxes();
         }
 
         /// <summary>Frames of 0.1 s (the last one shorter) for the given seconds.</summary>

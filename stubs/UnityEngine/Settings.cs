@@ -43,11 +43,8 @@ namespace UnityEngine
             axes.Clear();
         }
 
-        /// <summary>A null name clears every axis.</summary>
-        public static void SetAxis(string name, float value)
-        {
-            if (name == null) axes.Clear(); else axes[name] = value;
-        }
+        public static void SetAxis(string name, float value) => axes[name] = value;
+        internal static void ClearAxes() => axes.Clear();
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0;
         public static bool GetKey(KeyCode key) => held.Contains(key);
