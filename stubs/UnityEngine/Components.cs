@@ -27,16 +27,17 @@ namespace UnityEngine
         internal float Entry(Vector3 origin, Vector3 direction)
         {
             float near = 0, far = float.MaxValue;
+            Vector3 c = Center, h = Size * 0.5f;
             float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
-            float[] min = { Center.x - Size.x / 2, Center.y - Size.y / 2, Center.z - Size.z / 2 };
+            float[] min = { c.x - h.x, c.y - h.y, c.z - h.z }, max = { c.x + h.x, c.y + h.y, c.z + h.z };
             for (int i = 0; i < 3; i++)
             {
                 if (Math.Abs(d[i]) < 1e-9f)
                 {
-                    if (o[i] <= min[i] || o[i] >= min[i] + new[] { Size.x, Size.y, Size.z }[i]) return -1;
+                    if (o[i] <= min[i] || o[i] >= max[i]) return -1;
                     continue;
                 }
-                float t1 = (min[i] - o[i]) / d[i], t2 = (min[i] + new[] { Size.x, Size.y, Size.z }[i] - o[i]) / d[i];
+                float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
