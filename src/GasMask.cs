@@ -26,9 +26,8 @@ public class GasMask : MonoBehaviour {
 	
 	public 	void Update () {
 		if (Input.GetKeyDown("g")) {
-			// Wear reads the flag after this flip.
-			ison = !ison;
 			Wear();
+			ison = !ison;
 		}
 	}
 }

@@ -26,8 +26,7 @@ public class SlenderLook : MonoBehaviour
 	{
 		RaycastHit hit = new RaycastHit();
 		Ray ray = new Ray(transform.position,transform.forward);
-		if(Physics.Raycast(ray, out hit))
-		if(hit.collider.tag == "Slender")
+		if(Physics.Raycast(ray, out hit) && hit.collider.tag == "Slender")
 		{
 			// hitsound plays at most once every 10 s, because hittime counts only while workhit is
 			// false.

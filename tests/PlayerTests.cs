@@ -476,14 +476,14 @@ public class PlayerTests : World
         down.fppanim = "crouch";
         Wire(down);
         Engine.Frame(0.1f, KeyCode.G, KeyCode.LeftControl);
-        Assert.True(mask.ison && mask.mask.IsPlaying("PutDownGas"));
-        Assert.False(mask.obj.activeSelf || mask.depth.enabled);
+        Assert.True(mask.ison && mask.obj.activeSelf && mask.depth.enabled && mask.mask.IsPlaying("PutOnGas"));
         Assert.True(down.fpp.IsPlaying("crouch"));
         Assert.False(down.works);
         down.fpp.Play("stand");
         Engine.Frame(0.1f);
         Engine.Frame(0.1f, KeyCode.G, KeyCode.LeftControl);
-        Assert.True(!mask.ison && mask.obj.activeSelf && mask.depth.enabled && mask.mask.IsPlaying("PutOnGas"));
+        Assert.True(mask.mask.IsPlaying("PutDownGas"));
+        Assert.False(mask.ison || mask.obj.activeSelf || mask.depth.enabled);
         Assert.True(down.fpp.IsPlaying("stand"));
     }
 }

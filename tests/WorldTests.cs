@@ -234,7 +234,6 @@ public class WorldTests : World
         Assert.True(look.hitsound.isPlaying);
         Assert.Equal((4f, 0.4f, 46f), (look.noise.grainIntensityMax, look.sound.volume, look.cam.fieldOfView), new Near());
         look.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
-        Place("Untagged", 25, 0).GetComponent<BoxCollider>().isTrigger = false;
         Engine.Run(1);
         Assert.Equal((3f, 0.0f, 53f), (look.noise.grainIntensityMax, look.sound.volume, look.cam.fieldOfView), new Near());
         Assert.Equal(1, look.time1, 1);
