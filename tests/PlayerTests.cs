@@ -125,6 +125,7 @@ public class PlayerTests : World
     {
         var power = Add<FlashlightPower>();
         power.flash = Lamp();
+        power.flash.GetComponent<Light>().intensity = 2;
         Touch(power, "Player");
         Engine.Frame(0.1f);
         Assert.Equal((1f, 1.4f, false, false), (power.flash.myLight.intensity, power.flash.MaxIntensity, power.flash.Skup, power.work));
@@ -442,9 +443,10 @@ public class PlayerTests : World
         var hud = new GameObject("hud") { tag = "gui" };
         Add<GUICheck>();
         Cursor.visible = false;
+        Cursor.lockState = CursorLockMode.Locked;
         Add<CursorOn>();
         Engine.Frame(0.1f);
-        Assert.True(Cursor.visible);
+        Assert.Equal((true, CursorLockMode.None), (Cursor.visible, Cursor.lockState));
         Assert.True(hud.activeSelf);
         Engine.Run(1.1f);
         Assert.False(hud.activeSelf);
@@ -472,6 +474,8 @@ public class PlayerTests : World
     public void A17_GasMaskAndCrouchUnder()
     {
         var mask = Wire(Add<GasMask>());
+        mask.obj.SetActive(false);
+        mask.depth.enabled = false;
         var down = Add<GetDown>();
         down.fppanim = "crouch";
         Wire(down);

@@ -101,6 +101,7 @@ public class UseTests : World
     public void B3_DoorLookHint()
     {
         var look = Wire(Add<LookScriptDoor>());
+        look.ObjectwithImage.enabled = false;
         var door = Touch(look, "door1");
         Engine.Frame(0.1f);
         Assert.True(look.Say && look.ObjectwithImage.enabled);
@@ -331,6 +332,7 @@ public class UseTests : World
         item.flashlight.SetActive(false);
         Touch(item);
         var sign = Wire(Add<AnimationPlayFindObject2>(x: 10));
+        sign.txttotell.enabled = false;
         var probe = Touch(sign);
         Engine.Frame(0.1f, KeyCode.Mouse0);
         Assert.Equal(("drinkup", "gui"), (item.FPPAnim, item.hand.tag));
@@ -428,9 +430,11 @@ public class UseTests : World
     {
         var generator = Wire(Add<Generator>());
         generator.recharge.SetActive(false);
+        generator.TextBatteries.SetActive(false);
         var room = Wire(Add<LeavingRoom>());
         var reply = Wire(Add<ReplySystem>());
         reply.Reply.SetActive(false);
+        reply.textMy.SetActive(false);
         Engine.Frame(0.1f);
         Assert.True(generator.TextScrew.activeSelf);
         generator.haveScrew = room.coffee = true;

@@ -194,6 +194,7 @@ public class WorldTests : World
         chaser.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         chaser.Speed = 5;
         chaser.obs = new[] { new GameObject("run"), new GameObject("hit") };
+        chaser.obs[1].SetActive(false);
         chaser.Destroy1 = new[] { new GameObject("gone") };
         Wire(chaser);
         chaser.Player.position = new Vector3(10, 0, 0);
@@ -204,6 +205,7 @@ public class WorldTests : World
         walker.dest = Place("Reached", 25, 0).transform;
         var pose = walker.gameObject.AddComponent<RunStop>();
         Wire(pose);
+        pose.Idle.SetActive(false);
         walker.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         Engine.Run(1);
         Assert.Equal(4.5f, chaser.transform.position.x, 1);
@@ -486,9 +488,11 @@ public class WorldTests : World
         Enable<ChangeTimeScale>(c => c.time1 = 0);
         Assert.True(target.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Engine.Frame(0.1f);
+        Assert.True(gone == null);
         Application.LoadLevel("floor2");
         Engine.Frame(0.1f);
-        Assert.True(gone == null && target == null);
+        Assert.True(target == null);
         Assert.False(kept == null);
     }
 }
