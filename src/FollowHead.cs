@@ -7,8 +7,8 @@ public Transform ToFollow;
 	
 	public void Update () {
 		Quaternion rotation = transform.rotation;
-		// Copies the raw quaternion y component, not a yaw angle in degrees.
-		rotation.y = ToFollow.transform.rotation.y;
+		// Takes the head's yaw and keeps this object's own pitch and roll.
+		rotation = Quaternion.Euler(rotation.eulerAngles.x, ToFollow.transform.rotation.eulerAngles.y, rotation.eulerAngles.z);
 		transform.rotation = rotation;
 	}
 }

@@ -464,7 +464,7 @@ public class WorldTests : World
         var glow = Add<MaterialAnim>();
         glow.gameObject.AddComponent<Renderer>();
         var follow = Wire(Add<FollowHead>());
-        follow.ToFollow.rotation = new Quaternion(0, 0.5f, 0, 0.87f);
+        follow.ToFollow.rotation = Quaternion.Euler(60, 90, 0);
         var look = Wire(Add<LookSmothlyAt>());
         look.toLook.position = new Vector3(0, 0, -5);
         var walls = Add<Sciany>(x: 10);
@@ -476,7 +476,7 @@ public class WorldTests : World
         Engine.Frame(0.1f);
         Assert.True(devLog.me == null);
         Assert.False(disable.Col.enabled);
-        Assert.Equal(0.5f, follow.transform.rotation.y);
+        Assert.Equal(1, follow.transform.forward.x, 3);
         Assert.Equal(-1, look.looking.forward.z, 3);
         Assert.Contains("_EMISSION", glow.GetComponent<Renderer>().material.keywords);
         Engine.Run(0.4f);

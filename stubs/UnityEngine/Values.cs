@@ -67,6 +67,26 @@ namespace UnityEngine
             return new Quaternion((f.x + r.z) / t, (f.y + u.z) / t, t / 4, (r.y - u.x) / t);
         }
 
+        /// <summary>Rotates z degrees about z, then x about x, then y about y.</summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            float h = MathF.PI / 360, cx = MathF.Cos(x * h), sx = MathF.Sin(x * h), cy = MathF.Cos(y * h), sy = MathF.Sin(y * h), cz = MathF.Cos(z * h), sz = MathF.Sin(z * h);
+            return new Quaternion(cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz, cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
+        }
+
+        /// <summary>The angles Euler takes, each in degrees from 0 to 360.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float d = 180 / MathF.PI;
+                float ax = MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * d;
+                float ay = MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y)) * d;
+                float az = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)) * d;
+                return new Vector3((ax + 360) % 360, (ay + 360) % 360, (az + 360) % 360);
+            }
+        }
+
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             var axis = new Vector3(q.x, q.y, q.z);
