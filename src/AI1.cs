@@ -171,15 +171,13 @@ public class AI1 : MonoBehaviour {
 		{
 			floato += Time.deltaTime;
 			// Between TimeRest and TimeRest+1 seconds an index is rolled every frame, so the
-			// destination can change several times; a roll equal to intfor leaves it unchanged
-			// that frame.
+			// destination can change several times; a roll equal to intfor is rolled once more.
 			if(floato > TimeRest)
 			{
 				randomint = Random.Range(0, randomMax);
 				if (randomint == intfor)
 					randomint = Random.Range(0, randomMax);
-				else
-					nav.destination = randomPlaces[randomint].transform.position;
+				nav.destination = randomPlaces[randomint].transform.position;
 					
 				if (floato > (TimeRest + 1))
 				{

@@ -92,10 +92,10 @@ txt.enabled = false;
 if(ison == true)
 {
 ((Behaviour)menu1.GetComponent("Menu")).enabled = false;
-hand.enabled = true;
+hand.enabled = !NoHand;
 // Hint text shows only when the saved "hints" value is 2.
 if (PlayerPrefs.GetInt("hints") == 2)
-	txt.enabled = true;
+	txt.enabled = !NoHand;
 	
 	if (Input.GetMouseButtonDown(0)){
 		// openLocked unlocks with unlockanim and flips isopen without checking isLocked.

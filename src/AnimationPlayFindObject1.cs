@@ -69,9 +69,9 @@ txt.enabled = false;
 if(ison == true)
 {
 ((Behaviour)menu1.GetComponent("Menu")).enabled = false;
-hand.enabled = true;
+hand.enabled = !NoHand;
 if (PlayerPrefs.GetInt("hints") == 2)
-	txt.enabled = true;
+	txt.enabled = !NoHand;
 // ison is never cleared here, so each click in range replays every clip and re-enables the
 // flashlight.
 if (Input.GetMouseButtonDown(0)){

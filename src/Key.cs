@@ -63,10 +63,10 @@ public class Key : MonoBehaviour
         if (ison == true)
         {
             ((Behaviour)menu1.GetComponent("Menu")).enabled = false;
-            hand.enabled = true;
+            hand.enabled = !NoHand;
             // The prompt text shows only when the "hints" preference is 2.
             if (PlayerPrefs.GetInt("hints") == 2)
-                txt.enabled = true;
+                txt.enabled = !NoHand;
             // Each click while in range plays the pickup animations again. The door unlocks
             // through isLocked false and openLocked true.
             if (Input.GetMouseButtonDown(0))

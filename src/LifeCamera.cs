@@ -322,6 +322,7 @@ public class LifeCamera : MonoBehaviour
             img.GetComponent<RawImage>().color = new Color(0.9f, 0.2f, 0.2f);
             texto.GetComponent<Text>().color = new Color(0.9f, 0.2f, 0.2f);
         }
+        else
         if (LifePoints >= 60)
         {
             texto.text = "You feel terrible.";

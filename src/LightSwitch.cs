@@ -35,8 +35,6 @@ public class LightSwitch : MonoBehaviour
     public virtual void Update()
     {
         bool flag = true;
-        // This runs before the ison block, so while the player is in range the hand is shown again
-        // later in the same frame.
         if (NoHand == flag)
         {
             hand.enabled = false;
@@ -105,12 +103,12 @@ public class LightSwitch : MonoBehaviour
             // The Menu component is switched off by name every frame while in range, so its own
             // cursor handling can't override the prompt. OnTriggerExit turns it back on.
             RuntimeServices.SetProperty(menu1.GetComponent("Menu"), "enabled", false);
-            hand.enabled = true;
+            hand.enabled = !NoHand;
             // Hint text shows only when "hints" is 2. A value of 1 or an unset key keeps it
             // hidden.
             if (PlayerPrefs.GetInt("hints") == 2)
             {
-                txt.enabled = true;
+                txt.enabled = !NoHand;
             }
             // A click during the 0.25 s delay replays the animations but keeps the same direction,
             // because turned only changes when the timer fires.

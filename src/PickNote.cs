@@ -62,8 +62,6 @@ public class PickNote : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// The ison block below re-enables the hand in the same frame, so NoHand only has an effect
-		// while out of range.
 		if(NoHand == true)
 		{
 			hand.enabled = false;
@@ -72,9 +70,9 @@ public class PickNote : MonoBehaviour
 		if(ison == true)
 		{
 			menu1.GetComponent<Menu>().enabled = false;
-			hand.enabled = true;
+			hand.enabled = !NoHand;
 			if(PlayerPrefs.GetInt("hints") == 2)
-				txt.enabled = true;
+				txt.enabled = !NoHand;
 			// ison stays true after a click, so each further click replays every animation.
 			if(Input.GetMouseButtonDown(0))
 			{

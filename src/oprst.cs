@@ -23,9 +23,10 @@ public class oprst :MonoBehaviour {
 		if(text1 == "fl7") Application.LoadLevel("floor7");
 		if(text1 == "fl8") Application.LoadLevel("floor8");
 		if(text1 == "fl9") Application.LoadLevel("floor9");
-		// Floor 10 takes "fl010", not "fl10".
+		// Floor 10 takes "fl010", not "fl10", and the special floor "fl069", as "fl1" and "fl6" would
+		// load first.
 		if(text1 == "fl010") Application.LoadLevel("floor10");
-		if(text1 == "fl69") Application.LoadLevel("St2Floor5");
+		if(text1 == "fl069") Application.LoadLevel("St2Floor5");
 		if (text1 == "deathsound") audjo.enabled = true;
 		if (text1 == "immortal") 
 		PlayerPrefs.SetInt("immortal",69);
