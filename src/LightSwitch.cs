@@ -34,13 +34,12 @@ public class LightSwitch : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-        if (NoHand == flag)
+        if (NoHand == true)
         {
             hand.enabled = false;
             txt.enabled = false;
         }
-        if (TurnOn == flag)
+        if (TurnOn == true)
         {
             // The switch happens 0.25 s after the click, once the hand and camera animations have
             // started. Resetting the timer to 0 makes the next toggle wait the full delay again.
@@ -70,7 +69,7 @@ public class LightSwitch : MonoBehaviour
                 Soundy.Play();
             }
         }
-        if (TurnOff == flag)
+        if (TurnOff == true)
         {
             Time2 += Time.deltaTime;
             if (!(Time2 < 0.25f))
@@ -98,7 +97,7 @@ public class LightSwitch : MonoBehaviour
                 }
             }
         }
-        if (ison == flag)       
+        if (ison == true)       
         {
             // The Menu component is switched off by name every frame while in range, so its own
             // cursor handling can't override the prompt. OnTriggerExit turns it back on.

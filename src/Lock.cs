@@ -62,10 +62,9 @@ public class Lock : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Copied every frame so that Click() compares the field's current contents.
         myname = IField.text;
-        if (ison == flag)
+        if (ison == true)
         {
             RuntimeServices.SetProperty(menu1.GetComponent("Menu"), "enabled", false);
             hand.enabled = true;
@@ -75,7 +74,7 @@ public class Lock : MonoBehaviour
             }
         }
         // While uses is set, the paused state is reapplied every frame until Click() clears it.
-        if (uses == flag)
+        if (uses == true)
         {
             switch1.enabled = false;
             InputField.SetActive(true);
@@ -93,10 +92,9 @@ public class Lock : MonoBehaviour
 
     public virtual void Click()
     {
-        bool flag = true;
         // Destroy takes effect at the end of the frame, so the code check below still runs after
         // this branch.
-        if (SwobodnyLot == flag && myname == "Xd")
+        if (SwobodnyLot == true && myname == "Xd")
         {
             SwobodnaKamera.SetActive(true);
             playa2.enabled = false;

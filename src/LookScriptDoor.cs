@@ -34,9 +34,8 @@ public class LookScriptDoor : MonoBehaviour
 
     public virtual void Update()
     {
-        bool yes = true;
         // Update re-applies the image state from Say every frame.
-        if (Say == yes)
+        if (Say == true)
         {
             ObjectwithImage.GetComponent<RawImage>().enabled = true;
         }

@@ -23,10 +23,9 @@ public class MaterialAnim : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
         // Rises at 1/1.5 per second, so 0 to 0.3 takes about 0.45 s. With Hardcore not 0 the rise
         // never runs and the cycle stalls.
-        if (PlayerPrefs.GetInt("Hardcore") == 0 && golight == a)
+        if (PlayerPrefs.GetInt("Hardcore") == 0 && golight == true)
             if (onel <= 0.3f)
                 onel += Time.deltaTime / 1.5f;
             else
@@ -34,7 +33,7 @@ public class MaterialAnim : MonoBehaviour
                 golight = false;
                 golight1 = true;
             }
-        if (wait == a)
+        if (wait == true)
         {
             timer += Time.deltaTime;
             if (timer > 1.5f)
@@ -46,7 +45,7 @@ public class MaterialAnim : MonoBehaviour
         }
         // Falls at 1/3 per second, so 0.3 to 0 takes about 0.9 s. A 1.5 s wait follows, making the
         // whole cycle about 2.85 s.
-        if (golight1 == a)
+        if (golight1 == true)
             if (onel >= 0)
                 onel -= Time.deltaTime / 3;
             else
@@ -56,7 +55,7 @@ public class MaterialAnim : MonoBehaviour
             }
         // Stops both phases and fades out. wait isn't cleared, so a pause already running can
         // restart the pulse.
-        if (turnoff == a)
+        if (turnoff == true)
         {
             golight1 = false;
             golight = false;

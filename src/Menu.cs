@@ -49,8 +49,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public virtual void OnEnable()
     {
-        bool yes = true;
-        if (lookforcursor == yes)
+        if (lookforcursor == true)
         {
             Cursor1 = GameObject.FindGameObjectWithTag("Cursor");
         }
@@ -157,7 +156,6 @@ public class Menu : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // N toggles the notes panel. Opening it also pauses the game.
         if (Input.GetKeyDown(KeyCode.N))
         {
@@ -200,7 +198,7 @@ public class Menu : MonoBehaviour
         // Tab toggles the inventory. Closing it also unpauses.
         if (Input.GetKeyDown(KeyCode.Tab))
         {
-            if (InvB == flag)
+            if (InvB == true)
             {
                 startmenu = false;
                 InvB = !InvB;
@@ -216,7 +214,7 @@ public class Menu : MonoBehaviour
                 Notes.SetActive(false);
                 inventory.SetActive(true);
                 blur2.enabled = true;
-                if (mess1 == flag)
+                if (mess1 == true)
                 {
                     Messages.SetActive(false);
                 }
@@ -224,7 +222,7 @@ public class Menu : MonoBehaviour
             }
         }
         // These blocks run after key handling, so a key press takes effect in the same frame.
-        if (startmenu == flag)
+        if (startmenu == true)
         {
             canv.enabled = true;
             Player.enabled = false;
@@ -232,7 +230,7 @@ public class Menu : MonoBehaviour
             blur2.enabled = true;
             // With DisableDrone, both controllers are off while paused. While playing, the drone
             // is on and the player stays off, overriding the line above.
-            if (DisableDrone == flag)
+            if (DisableDrone == true)
             {
                 Drone.enabled = false;
                 Player.enabled = false;
@@ -250,12 +248,12 @@ public class Menu : MonoBehaviour
             // Unpaused speed comes from TimeNotLocked, which defaults to 1.
             Time.timeScale = TimeNotLocked;
             blur2.enabled = false;
-            if (DisableDrone == flag)
+            if (DisableDrone == true)
             {
                 Drone.enabled = true;
                 Player.enabled = false;
             }
-            if (disableMsg == flag)
+            if (disableMsg == true)
             {
                 Messages.SetActive(false);
             }

@@ -144,13 +144,13 @@ public class PCUse2 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if(other.gameObject.tag == "Playa" && true)
+		if(other.gameObject.tag == "Playa")
 			ison = true;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if(other.gameObject.tag == "Playa" && true)
+		if(other.gameObject.tag == "Playa")
 		{
 			ison = false;
 			hand.enabled = false;

@@ -36,22 +36,22 @@ public class PickNote : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if(other.gameObject.tag == "Playa" && true)
+		if(other.gameObject.tag == "Playa")
 			ison = true;
-		if(other.gameObject.tag == "Drone1" && true)
+		if(other.gameObject.tag == "Drone1")
 			ison = true;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if(other.gameObject.tag == "Playa" && true)
+		if(other.gameObject.tag == "Playa")
 		{
 			ison = false;
 			hand.enabled = false;
 			txt.enabled = false;
 			menu1.GetComponent<Menu>().enabled = true;
 		}
-		if(other.gameObject.tag == "Drone1" && true)
+		if(other.gameObject.tag == "Drone1")
 		{
 			ison = false;
 			hand.enabled = false;

@@ -33,7 +33,6 @@ public class flashlight : MonoBehaviour {
 	}
 
 	public void Start () {
-		var y = true;
 		MaxIntensity = 2;
 		if (PlayerPrefs.GetInt("lighton") == 1 && battery > 0) {
 			flicker1 = false;
@@ -54,7 +53,7 @@ public class flashlight : MonoBehaviour {
 		def = transform.localPosition;
 		myLight.range = 35;
 		// A saved "Bateria" value replaces the inspector battery.
-		if (useprefs == y) battery = PlayerPrefs.GetFloat("Bateria");
+		if (useprefs == true) battery = PlayerPrefs.GetFloat("Bateria");
 		Behaviour WPNDelay;
 		WPNDelay = GetComponent("WPNDelay") as Behaviour;
 		WPNDelay.enabled = false;
@@ -72,16 +71,15 @@ public class flashlight : MonoBehaviour {
 	flicker1 = true;
 	}
 	public void Update () {
-	var a = true;
 	
-	if (rand == a) {
+	if (rand == true) {
 		Rand();
 		rand = false;
 	}
 	// Below 100 energy, a flicker starts once 12 s have passed since the last one ended. fltime2
 	// stops counting at 50.
 	if (!(battery >= 100) && fltime2 > 12) rand = true;
-		if (flicker1 == a) {
+		if (flicker1 == true) {
 		
 		
 		fltime+= Time.deltaTime;
@@ -89,14 +87,14 @@ public class flashlight : MonoBehaviour {
 		// at 0.1, on at 0.18, off at 0.4, and the flicker ends at 0.57.
 		if (fltime > rand1) myLight.enabled = false;
 			if (fltime > rand1 + rand2) {
-			if (ison == a) 
+			if (ison == true) 
 			myLight.enabled = true;
 				if (fltime > rand3+rand1+rand1) myLight.enabled = false;
 				
 				
 				if (fltime > (rand1+rand2+rand3)*1.5f) {
 					
-					if (ison == a) 
+					if (ison == true) 
 					myLight.enabled = true;
 					fltime2 = 0;
 					flicker1 = false;
@@ -107,7 +105,7 @@ public class flashlight : MonoBehaviour {
 		else if (fltime2 < 50) {
 		fltime2+= Time.deltaTime;
 		}
-	if (wpnwork == a) {
+	if (wpnwork == true) {
 	// The sway follows the inverted mouse delta, clamped to ±0.35 around def.
 	var mouseX2 = -Input.GetAxis("Mouse X") * 0.35f;
 		var mouseY2 = -Input.GetAxis("Mouse Y") * 0.35f;
@@ -136,14 +134,14 @@ public class flashlight : MonoBehaviour {
 			myLight.range = 35;
 			 drainy = 0.2f;
 			lightylight.SetActive(false);
-			if (myLight.enabled == a) 
+			if (myLight.enabled == true) 
 			PlayerPrefs.SetInt("lighton",1);
 			else PlayerPrefs.SetInt("lighton",0);
 		}
 		
 			
 	
-	if (ison == a) {
+	if (ison == true) {
 			// OnTriggerStay drains only against this tag, so no drain happens while off.
 			obj.tag = "battery";
 			if (!(Time.timeScale <= 0) && Input.GetKeyDown(KeyCode.E)) {
@@ -152,7 +150,7 @@ public class flashlight : MonoBehaviour {
 				myLight.spotAngle = 20;
 				lightylight.SetActive(true);
 				drainy = 0;
-				if (Skup == a) myLight.range = 70;
+				if (Skup == true) myLight.range = 70;
 			}
 			if (Input.GetKeyUp(KeyCode.E)) {
 				if (!(Time.timeScale <= 0))
@@ -169,7 +167,7 @@ public class flashlight : MonoBehaviour {
 		}
 	
 		
-		if (ison == a && !(Time.timeScale <= 0)) {
+		if (ison == true && !(Time.timeScale <= 0)) {
 			// The scroll wheel steps intensity by 0.2, between 1 and MaxIntensity.
 			if (!(Input.GetAxis("Mouse ScrollWheel") <= 0) && !(myLight.intensity >= MaxIntensity)) {
 				myLight.intensity = (myLight.intensity + 0.2f);
