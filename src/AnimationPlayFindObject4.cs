@@ -7,7 +7,7 @@ public class AnimationPlayFindObject4 : MonoBehaviour {
 	public 	void OnTriggerEnter (Collider other){
 		if (other.gameObject.tag == "Playa") {
 			// StopAll halts every other clip on Player's Animation before AnimName starts.
-			Player.GetComponent(typeof(Animation)).GetComponent<Animation>().Play(AnimName, PlayMode.StopAll);
+			Player.GetComponent<Animation>().Play(AnimName, PlayMode.StopAll);
 		}
 	}
 }

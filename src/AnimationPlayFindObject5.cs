@@ -7,7 +7,7 @@ public class AnimationPlayFindObject5 : MonoBehaviour {
 	public 	void OnTriggerEnter (Collider other){
 		// Fires only for colliders tagged Drone1, not for the player.
 		if (other.gameObject.tag == "Drone1") {
-			Player.GetComponent(typeof(Animation)).GetComponent<Animation>().Play(AnimName, PlayMode.StopAll);
+			Player.GetComponent<Animation>().Play(AnimName, PlayMode.StopAll);
 		}
 	}
 }

@@ -60,9 +60,9 @@ public class Hints : MonoBehaviour
                 {
                     // Alpha drops to zero at once before the text is enabled, so it never shows at
                     // full opacity before the 0.3 s fade-in.
-                    texts[i].GetComponent<Text>().CrossFadeAlpha(0.0f, 0.0f, false);
+                    texts[i].CrossFadeAlpha(0.0f, 0.0f, false);
                     texts[i].enabled = true;
-                    texts[i].GetComponent<Text>().CrossFadeAlpha(1.0f, 0.3f, false);
+                    texts[i].CrossFadeAlpha(1.0f, 0.3f, false);
                 }
             }
         }
@@ -76,7 +76,7 @@ public class Hints : MonoBehaviour
                 go = false;
 
                 for (var i = 0; i < texts.Length; i++)
-                    texts[i].GetComponent<Text>().CrossFadeAlpha(0.0f, fadeouttime, false);
+                    texts[i].CrossFadeAlpha(0.0f, fadeouttime, false);
             }
         }
 

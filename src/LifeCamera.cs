@@ -48,8 +48,8 @@ public class LifeCamera : MonoBehaviour
     {
         // Integer Range excludes the maximum, so the first thought comes after 1 to 4 seconds.
         randomy = Random.Range(1, 5);
-        randomtext.GetComponent<Text>().CrossFadeAlpha(0.0f, 0.0f, false);
-        img.GetComponent<RawImage>().CrossFadeAlpha(0.85f, 0.0f, true);
+        randomtext.CrossFadeAlpha(0.0f, 0.0f, false);
+        img.CrossFadeAlpha(0.85f, 0.0f, true);
         LifePoints = PlayerPrefs.GetFloat("Life");
         Bright = Camera1.GetComponent("CameraFilterPack_Colors_Brightness");
         // Sets the HUD text and colours from the loaded value before the first Update.
@@ -113,7 +113,7 @@ public class LifeCamera : MonoBehaviour
             }
             if (randomize == true)
             {
-                randomtext.GetComponent<Text>().enabled = true;
+                randomtext.enabled = true;
                 ran1 += Time.deltaTime;
                 if (ran1 > randomy)
                 {
@@ -123,7 +123,7 @@ public class LifeCamera : MonoBehaviour
                     randomtext1 = Random.Range(1, 12);
                     randomtext2 = Random.Range(1, 12);
                     randomy = Random.Range(4, 7);
-                    randomtext.GetComponent<Text>().CrossFadeAlpha(0.5f, 0.5f, false);
+                    randomtext.CrossFadeAlpha(0.5f, 0.5f, false);
                     // Local position x is -300 to 299 and y is -200 to 249.
                     randomx1 = Random.Range(-300, 300);
                     randomy1 = Random.Range(-200, 250);
@@ -229,7 +229,7 @@ public class LifeCamera : MonoBehaviour
                     float random2;
                     random2 = Random.Range(1.5f, 3);
                     gotwice = false;
-                    randomtext.GetComponent<Text>().CrossFadeAlpha(0.0f, random2, false);
+                    randomtext.CrossFadeAlpha(0.0f, random2, false);
                 }
             }
             // Holding Space holds the breath. The brightness filter is set to 0 through the Boo
@@ -261,7 +261,7 @@ public class LifeCamera : MonoBehaviour
                 StopBreath = true;
                 randomize = false;
                 gotwice = false;
-                randomtext.GetComponent<Text>().CrossFadeAlpha(0.0f, 0.02f, false);
+                randomtext.CrossFadeAlpha(0.0f, 0.02f, false);
             }
         }
             // Clamping runs after the rest logic, so within one frame the value can briefly pass
@@ -276,8 +276,8 @@ public class LifeCamera : MonoBehaviour
             {
                 texto.text = "You have a slight headache.";
                 texto.fontSize = 20;
-                img.GetComponent<RawImage>().color = new Color(0.9f, 0.6f, 0.4f);
-                texto.GetComponent<Text>().color = new Color(0.9f, 0.6f, 0.4f);
+                img.color = new Color(0.9f, 0.6f, 0.4f);
+                texto.color = new Color(0.9f, 0.6f, 0.4f);
             }
             else
                 if (UseRest == true)
@@ -286,15 +286,15 @@ public class LifeCamera : MonoBehaviour
             {
                 texto.text = "You're shaking.";
                 texto.fontSize = 22;
-                img.GetComponent<RawImage>().color = new Color(0.9f, 0.45f, 0.3f);
-                texto.GetComponent<Text>().color = new Color(0.9f, 0.45f, 0.3f);
+                img.color = new Color(0.9f, 0.45f, 0.3f);
+                texto.color = new Color(0.9f, 0.45f, 0.3f);
             }
             if (LifePoints >= 60)
             {
                 texto.text = "You feel terrible.";
                 texto.fontSize = 22;
-                img.GetComponent<RawImage>().color = new Color(0.9f, 0.2f, 0.2f);
-                texto.GetComponent<Text>().color = new Color(0.9f, 0.2f, 0.2f);
+                img.color = new Color(0.9f, 0.2f, 0.2f);
+                texto.color = new Color(0.9f, 0.2f, 0.2f);
                 // Between 60 and 70, the else further down turns smoothing back off in the same
                 // frame, so smoothing stays on only at 70 and above.
                 if (smoothy)
@@ -304,8 +304,8 @@ public class LifeCamera : MonoBehaviour
             {
                 texto.text = "Your heart is about to explode.";
                 texto.fontSize = 20;
-                texto.GetComponent<Text>().color = new Color(0.9f, 0.2f, 0.2f);
-                img.GetComponent<RawImage>().color = new Color(0.9f, 0.2f, 0.2f);
+                texto.color = new Color(0.9f, 0.2f, 0.2f);
+                img.color = new Color(0.9f, 0.2f, 0.2f);
             }
             else
                 if (smoothy)
@@ -319,32 +319,32 @@ public class LifeCamera : MonoBehaviour
         {
             texto.fontSize = 20; 
             texto.text = "Your heart is about to explode.";
-            img.GetComponent<RawImage>().color = new Color(0.9f, 0.2f, 0.2f);
-            texto.GetComponent<Text>().color = new Color(0.9f, 0.2f, 0.2f);
+            img.color = new Color(0.9f, 0.2f, 0.2f);
+            texto.color = new Color(0.9f, 0.2f, 0.2f);
         }
         else
         if (LifePoints >= 60)
         {
             texto.text = "You feel terrible.";
             texto.fontSize = 22;
-            img.GetComponent<RawImage>().color = new Color(0.9f, 0.2f, 0.2f);
-            texto.GetComponent<Text>().color = new Color(0.9f, 0.2f, 0.2f);
+            img.color = new Color(0.9f, 0.2f, 0.2f);
+            texto.color = new Color(0.9f, 0.2f, 0.2f);
         }
         else
         if (LifePoints >= 35 && LifePoints < 60)
         {
             texto.text = "You're shaking.";
             texto.fontSize = 22;
-            texto.GetComponent<Text>().color = new Color(0.9f, 0.45f, 0.3f);
-            img.GetComponent<RawImage>().color = new Color(0.9f, 0.45f, 0.3f);
+            texto.color = new Color(0.9f, 0.45f, 0.3f);
+            img.color = new Color(0.9f, 0.45f, 0.3f);
         }
         else
         if (LifePoints >= 20 && LifePoints < 35)
         {
             texto.fontSize = 20; 
             texto.text = "You have a slight headache.";
-            img.GetComponent<RawImage>().color = new Color(0.9f, 0.6f, 0.4f);
-            texto.GetComponent<Text>().color = new Color(0.9f, 0.6f, 0.4f);
+            img.color = new Color(0.9f, 0.6f, 0.4f);
+            texto.color = new Color(0.9f, 0.6f, 0.4f);
         }
         else
         if (LifePoints < 50)
@@ -352,8 +352,8 @@ public class LifeCamera : MonoBehaviour
             // "You're alright." is shown only below 20.
             texto.fontSize = 22;
             texto.text = "You're alright.";
-            texto.GetComponent<Text>().color = Color.white;
-            img.GetComponent<RawImage>().color = Color.white;
+            texto.color = Color.white;
+            img.color = Color.white;
         }
     }
 

@@ -116,14 +116,14 @@ public class Lock : MonoBehaviour
             // After a correct code the prompt stays hidden.
             hand.enabled = false;
             txt.enabled = false;
-            ((Animation)door.GetComponent(typeof(Animation))).Play(animdoor);
+            door.GetComponent<Animation>().Play(animdoor);
         }
         else
         {
             Time.timeScale = 1;
             InputField.SetActive(false);
             switch1.enabled = true;
-            ((Animation)wrongcode.GetComponent(typeof(Animation))).Play("wrong1");
+            wrongcode.GetComponent<Animation>().Play("wrong1");
             Cursor.visible = false;
             blur.enabled = false;
             Cursor.lockState = CursorLockMode.Locked;

@@ -28,7 +28,7 @@ public class LookScriptDoor : MonoBehaviour
         {
             Say = false;
             // Hidden at once here instead of waiting for the next Update.
-            ObjectwithImage.GetComponent<RawImage>().enabled=false;
+            ObjectwithImage.enabled=false;
         }
     }
 
@@ -37,11 +37,11 @@ public class LookScriptDoor : MonoBehaviour
         // Update re-applies the image state from Say every frame.
         if (Say == true)
         {
-            ObjectwithImage.GetComponent<RawImage>().enabled = true;
+            ObjectwithImage.enabled = true;
         }
         if (!Say)
         {
-            ObjectwithImage.GetComponent<RawImage>().enabled = false;
+            ObjectwithImage.enabled = false;
         }
     }
 }

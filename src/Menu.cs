@@ -151,7 +151,7 @@ public class Menu : MonoBehaviour
     public virtual void Drink()
     {
         startmenu = false;
-        ((Animation)Player2.GetComponent(typeof(Animation))).GetComponent<Animation>().Play("drink2", PlayMode.StopAll);
+        Player2.GetComponent<Animation>().Play("drink2", PlayMode.StopAll);
     }
 
     public virtual void Update()
