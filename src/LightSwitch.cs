@@ -51,20 +51,13 @@ public class LightSwitch : MonoBehaviour
                 // turned holds the current state, so the next click queues TurnOff instead of
                 // TurnOn.
                 turned = true;
-                int index = 0;
-                Light[] array1;
-                Light[] array = array1 = Lights;
-                for (int length = array1.Length; index < length; index++)
+                foreach (Light light in Lights)
                 {
-                    var element = array[index];
-                    element.enabled=true;
+                    light.enabled = true;
                 }
-                int num2 = 0;
-                MeshRenderer[] array2;
-                for (MeshRenderer[] Culinder = array2 = Cyls; num2 < array2.Length; num2++)
+                foreach (MeshRenderer cylinder in Cyls)
                 {
-                    var element2 = Culinder[num2];
-                    element2.enabled = true;
+                    cylinder.enabled = true;
                 }
                 Soundy.Play();
             }
@@ -80,20 +73,13 @@ public class LightSwitch : MonoBehaviour
                 // When turning off, the sound starts before the renderers go dark. When turning
                 // on, it starts after they light. Both happen in the same frame.
                 Soundy.Play();
-                int index2 = 0;
-                Light[] Array;
-                Light[] length1 = Array = Lights;
-                for (int index1 = length1.Length; index2 < index1; index2++)
+                foreach (Light light in Lights)
                 {
-                    var element3 = Array[index2];
-                    element3.enabled=false;
+                    light.enabled = false;
                 }
-                int num2 = 0;
-                MeshRenderer[] array2;
-                for (MeshRenderer[] Culinder = array2 = Cyls; num2 < array2.Length; num2++)
+                foreach (MeshRenderer cylinder in Cyls)
                 {
-                    var element2 = Culinder[num2];
-                    element2.enabled = false;
+                    cylinder.enabled = false;
                 }
             }
         }
