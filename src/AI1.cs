@@ -148,7 +148,7 @@ public class AI1 : MonoBehaviour {
 		}
 		
 		
-		RaycastHit hit = new RaycastHit();
+		RaycastHit hit;
 		var direction = player1.position - monsterlook.transform.position;
 		
 		if(Physics.Raycast(monsterlook.transform.position, direction, out hit))

@@ -131,8 +131,6 @@ public class LifeCamera : MonoBehaviour
                     ran2 = 0;
                     Vector3 textPosition = randomtext.transform.localPosition;
                     textPosition.x = randomx1;
-                    randomtext.transform.localPosition = textPosition;
-                    textPosition = randomtext.transform.localPosition;
                     textPosition.y = randomy1;
                     randomtext.transform.localPosition = textPosition;
                     Quaternion textRotation = randomtext.transform.localRotation;
@@ -226,10 +224,9 @@ public class LifeCamera : MonoBehaviour
                 // After 1 second the thought fades out over 1.5 to 3 seconds.
                 if (ran2 > 1)
                 {
-                    float random2;
-                    random2 = Random.Range(1.5f, 3);
+                    float fadeTime = Random.Range(1.5f, 3);
                     gotwice = false;
-                    randomtext.CrossFadeAlpha(0.0f, random2, false);
+                    randomtext.CrossFadeAlpha(0.0f, fadeTime, false);
                 }
             }
             // Holding Space holds the breath. The brightness filter is set to 0 through the Boo

@@ -73,9 +73,9 @@ public class Menu : MonoBehaviour
         }
         ambient1 = ambient1 / 255;
         RenderSettings.ambientLight = new Color(ambient1, ambient1, ambient1, 1);
-        RuntimeServices.SetProperty(CamObj.GetComponent("NoiseAndScratches"), "grainIntensityMin", (float)0.075);
-        RuntimeServices.SetProperty(CamObj.GetComponent("NoiseAndScratches"), "grainSize", (float)0.75);
-        RuntimeServices.SetProperty(CamObj.GetComponent("BloomAndFlares"), "bloomIntensity", (float)2);
+        RuntimeServices.SetProperty(CamObj.GetComponent("NoiseAndScratches"), "grainIntensityMin", 0.075f);
+        RuntimeServices.SetProperty(CamObj.GetComponent("NoiseAndScratches"), "grainSize", 0.75f);
+        RuntimeServices.SetProperty(CamObj.GetComponent("BloomAndFlares"), "bloomIntensity", 2f);
         Cursor.visible = false;
         comp = CamObj.GetComponent("SSAOPro");
         CheckStuff();

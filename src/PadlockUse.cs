@@ -85,7 +85,7 @@ public class PadlockUse : MonoBehaviour
 			{
 				// strg always holds exactly six digits here, so a PASS of any other length can
 				// never match.
-				if(strg == "" + PASS)
+				if(strg == PASS)
 				{
 					Leave();
 					doorOpen.Play("opendoor0a");

@@ -57,12 +57,10 @@ public class Slender : MonoBehaviour
 			spawntime1 += Time.deltaTime;
 			if(spawntime1 > spawntime)
 			{
-				Vector3 positionX = transform.localPosition;
-				positionX.x = playerX;
-				transform.localPosition = positionX;
-				Vector3 positionZ = transform.localPosition;
-				positionZ.z = playerZ;
-				transform.localPosition = positionZ;
+				Vector3 position = transform.localPosition;
+				position.x = playerX;
+				position.z = playerZ;
+				transform.localPosition = position;
 				spawnstart = false;
 				spawntime1 = 0;
 				spawntime = 0;

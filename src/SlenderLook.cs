@@ -24,7 +24,7 @@ public class SlenderLook : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		RaycastHit hit = new RaycastHit();
+		RaycastHit hit;
 		Ray ray = new Ray(transform.position,transform.forward);
 		if(Physics.Raycast(ray, out hit) && hit.collider.tag == "Slender")
 		{
