@@ -20,7 +20,7 @@ public class Menu : MonoBehaviour
     public Blur blur2;
     public MotionBlur blur3;
     public GameObject CamObj;
-    private Component comp;
+    private Component ssaoPro;
     public AudioListener audio1;
     public AudioSource soundpaper;
     public bool disable;
@@ -77,7 +77,7 @@ public class Menu : MonoBehaviour
         RuntimeServices.SetProperty(CamObj.GetComponent("NoiseAndScratches"), "grainSize", 0.75f);
         RuntimeServices.SetProperty(CamObj.GetComponent("BloomAndFlares"), "bloomIntensity", 2f);
         Cursor.visible = false;
-        comp = CamObj.GetComponent("SSAOPro");
+        ssaoPro = CamObj.GetComponent("SSAOPro");
         CheckStuff();
         // mouse 0 (default) gives 1.5, 1 gives 1 and 2 gives 2. Any other value keeps the
         // controller's own sensitivity.

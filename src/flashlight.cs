@@ -20,7 +20,7 @@ public class flashlight : MonoBehaviour {
 	public float drainy = 0.2f;
 	public bool wpnwork = true;
 	
-	Vector3 def;
+	Vector3 restPosition;
 	public float MaxIntensity = 2;
 	
 	public bool Skup = true;
@@ -50,7 +50,7 @@ public class flashlight : MonoBehaviour {
 		Skup = true;
 		wpnwork = true;
 		// Rest position for the mouse sway below.
-		def = transform.localPosition;
+		restPosition = transform.localPosition;
 		myLight.range = 35;
 		// A saved "Bateria" value replaces the inspector battery.
 		if (useprefs == true) battery = PlayerPrefs.GetFloat("Bateria");
@@ -106,15 +106,15 @@ public class flashlight : MonoBehaviour {
 		fltime2+= Time.deltaTime;
 		}
 	if (wpnwork == true) {
-	// The sway follows the inverted mouse delta, clamped to ±0.35 around def.
-	var mouseX2 = -Input.GetAxis("Mouse X") * 0.35f;
-		var mouseY2 = -Input.GetAxis("Mouse Y") * 0.35f;
-		if (mouseX2 > 0.35f) mouseX2 = 0.35f;
-		if (mouseX2 < -0.35f) mouseX2 = -0.35f;
-		if (mouseY2 > 0.35f) mouseY2 = 0.35f;
-		if (mouseY2 < -0.35f) mouseY2 = -0.35f;
-		var target2 = new Vector3(def.x + mouseX2, def.y + mouseY2, def.z);
-		transform.localPosition = Vector3.Lerp(transform.localPosition, target2, Time.deltaTime * 15);
+	// The sway follows the inverted mouse delta, clamped to ±0.35 around restPosition.
+	var mouseX = -Input.GetAxis("Mouse X") * 0.35f;
+		var mouseY = -Input.GetAxis("Mouse Y") * 0.35f;
+		if (mouseX > 0.35f) mouseX = 0.35f;
+		if (mouseX < -0.35f) mouseX = -0.35f;
+		if (mouseY > 0.35f) mouseY = 0.35f;
+		if (mouseY < -0.35f) mouseY = -0.35f;
+		var target = new Vector3(restPosition.x + mouseX, restPosition.y + mouseY, restPosition.z);
+		transform.localPosition = Vector3.Lerp(transform.localPosition, target, Time.deltaTime * 15);
 	}
 	// Drain per second is intensity minus drainy. At intensity 1.2 that is 1.0 normally and 1.2
 	// while focused, since focusing sets drainy to 0.
