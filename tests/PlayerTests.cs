@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-/// <summary>Group A of JOBS.md: the player.</summary>
+/// <summary>The player.</summary>
 public class PlayerTests : World
 {
     /// <summary>The flashlight with its lamp, sound, WPNDelay and trigger, its drain object on it.</summary>
@@ -34,7 +34,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A1_FlashlightTogglesFocusesStepsAndDrains()
+    public void FlashlightTogglesFocusesStepsAndDrains()
     {
         var f = Lamp();
         Engine.Frame(0.1f, KeyCode.F);
@@ -66,7 +66,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A1_FlashlightLowFlickersEmptyGoesOutAndPrefsRestore()
+    public void FlashlightLowFlickersEmptyGoesOutAndPrefsRestore()
     {
         PlayerPrefs.SetFloat("Bateria", 90);
         PlayerPrefs.SetInt("lighton", 1);
@@ -90,7 +90,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A2_OneBatteryIconForTheChargeBand()
+    public void OneBatteryIconForTheChargeBand()
     {
         var icons = Add<AmountBattery>();
         icons.battery1 = Lamp();
@@ -104,7 +104,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A3_BatteryPickupAddsChargeOnClick()
+    public void BatteryPickupAddsChargeOnClick()
     {
         var menu = NewMenu();
         var pickup = Add<AnimationPlayFindObject3>();
@@ -121,7 +121,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A4_FlashlightUpgradeOnFirstTouch()
+    public void FlashlightUpgradeOnFirstTouch()
     {
         var power = Add<FlashlightPower>();
         power.flash = Lamp();
@@ -132,7 +132,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A5_StressLoadsRisesAndHoldingBreathLowersIt()
+    public void StressLoadsRisesAndHoldingBreathLowersIt()
     {
         var stress = Stress(65);
         stress.Breath.volume = 0;
@@ -153,7 +153,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A5_StressTiersClampZonesAndDeath()
+    public void StressTiersClampZonesAndDeath()
     {
         var stress = Stress(10);
         Engine.Frame(0.1f);
@@ -192,7 +192,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A6_A7_ReliefOnEnableAndSodaCans()
+    public void ReliefOnEnableAndSodaCans()
     {
         var stress = Stress(50);
         var relief = new GameObject("relief");
@@ -218,7 +218,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A8_SprintTiresAndRecovers()
+    public void SprintTiresAndRecovers()
     {
         var sprint = Wire(Add<SprintMeter>());
         sprint.cansprint = true;
@@ -231,7 +231,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A8_SprintReadyWindowEscapeAndLookingDown()
+    public void SprintReadyWindowEscapeAndLookingDown()
     {
         var sprint = Wire(Add<SprintMeter>());
         sprint.cansprint = true;
@@ -253,7 +253,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A9_WalkAndRunClips()
+    public void WalkAndRunClips()
     {
         var walk = Wire(Add<CameraWalk>());
         var joe = Add<CameraWalkJoe>();
@@ -274,7 +274,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A10_HidingTogglesAndGlowsInTheDark()
+    public void HidingTogglesAndGlowsInTheDark()
     {
         var hide = Wire(Add<Hiding>());
         hide.spotlight.enabled = false;
@@ -298,7 +298,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A10_A11_EscapingRunsFasterThenEasesBack()
+    public void EscapingRunsFasterThenEasesBack()
     {
         var hide = Wire(Add<Hiding>());
         var escape = Add<Escaping>();
@@ -329,7 +329,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A12_EscapePausesAndAgainResumes()
+    public void EscapePausesAndAgainResumes()
     {
         var menu = NewMenu();
         Engine.Frame(0.1f);
@@ -349,7 +349,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A12_MenuInventoryNotesPanelsAndButtons()
+    public void MenuInventoryNotesPanelsAndButtons()
     {
         var menu = NewMenu();
         Engine.Frame(0.1f);
@@ -384,7 +384,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A13_SettingsStoredAndApplied()
+    public void SettingsStoredAndApplied()
     {
         PlayerPrefs.SetInt("ambient", 60);
         PlayerPrefs.SetInt("shadows", 40);
@@ -414,7 +414,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A14_MenuSwitchedBySceneObjectsAndFirstStep()
+    public void MenuSwitchedBySceneObjectsAndFirstStep()
     {
         var menu = NewMenu();
         var off = new GameObject("off");
@@ -437,7 +437,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A15_CursorAndGui()
+    public void CursorAndGui()
     {
         PlayerPrefs.SetInt("gui", 2);
         var hud = new GameObject("hud") { tag = "gui" };
@@ -457,7 +457,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A16_IntroFreezesThenFrees()
+    public void IntroFreezesThenFrees()
     {
         var stop = Add<InteractStop>();
         stop.TurnOffTime = 2;
@@ -471,7 +471,7 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void A17_GasMaskAndCrouchUnder()
+    public void GasMaskAndCrouchUnder()
     {
         var mask = Wire(Add<GasMask>());
         mask.obj.SetActive(false);

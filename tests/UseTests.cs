@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Group B of JOBS.md: things the player uses.</summary>
+/// <summary>Things the player uses.</summary>
 public class UseTests : World
 {
     static GameObject[] Objects(int count, bool active = true) =>
@@ -15,7 +15,7 @@ public class UseTests : World
         }).ToArray();
 
     [Fact]
-    public void B1_DoorShowsHandOpensAndLeavingRestores()
+    public void DoorShowsHandOpensAndLeavingRestores()
     {
         PlayerPrefs.SetInt("hints", 2);
         var menu = NewMenu();
@@ -48,7 +48,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B1_LockedDoorAndTheGhost()
+    public void LockedDoorAndTheGhost()
     {
         NewMenu();
         var door = Add<AnimDoor2>();
@@ -76,7 +76,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B2_KeyUnlocksItsDoorWhichOpensWithTheUnlockClip()
+    public void KeyUnlocksItsDoorWhichOpensWithTheUnlockClip()
     {
         NewMenu();
         var door = Wire(Add<AnimDoor2>(x: 5));
@@ -98,7 +98,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B3_DoorLookHint()
+    public void DoorLookHint()
     {
         var look = Wire(Add<LookScriptDoor>());
         look.ObjectwithImage.enabled = false;
@@ -111,7 +111,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B4_KeypadRightCodeOpensTheDoorAndResumes()
+    public void KeypadRightCodeOpensTheDoorAndResumes()
     {
         var menu = NewMenu();
         var keypad = Wire(Add<Lock>());
@@ -130,7 +130,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B4_KeypadWrongCodeAndFreeCamera()
+    public void KeypadWrongCodeAndFreeCamera()
     {
         NewMenu();
         var keypad = Wire(Add<Lock>());
@@ -154,7 +154,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B5_PadlockSixDigitsOpenTheDoor()
+    public void PadlockSixDigitsOpenTheDoor()
     {
         NewMenu();
         var padlock = Wire(Add<PadlockUse>());
@@ -184,7 +184,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B5_PadlockEscapeAndBrokenPadlock()
+    public void PadlockEscapeAndBrokenPadlock()
     {
         NewMenu();
         var padlock = Wire(Add<PadlockUse>());
@@ -204,7 +204,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B6_LaptopLogsInOpensTheElevatorAndLeaves()
+    public void LaptopLogsInOpensTheElevatorAndLeaves()
     {
         NewMenu();
         var laptop = Add<LaptopUse>();
@@ -232,7 +232,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B7_PcChecksCallsPlaysTheVideoAndTheLightsGoOff()
+    public void PcChecksCallsPlaysTheVideoAndTheLightsGoOff()
     {
         NewMenu();
         var pc = Add<PCUse2>();
@@ -269,7 +269,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B8_LightSwitchSwitchesEverythingAQuarterSecondLater()
+    public void LightSwitchSwitchesEverythingAQuarterSecondLater()
     {
         var menu = NewMenu();
         var light = new GameObject("lamp").AddComponent<Light>();
@@ -298,7 +298,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B9_NotesRecordedOnClickUntilAllAreShown()
+    public void NotesRecordedOnClickUntilAllAreShown()
     {
         NewMenu();
         var notes = Add<NoteSystem>();
@@ -321,7 +321,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B10_B11_ItemPickupAndMessageSign()
+    public void ItemPickupAndMessageSign()
     {
         var menu = NewMenu();
         var item = Add<AnimationPlayFindObject1>();
@@ -348,7 +348,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B12_TriggerClips()
+    public void TriggerClips()
     {
         var always = Wire(Add<AnimationPlay>());
         var onEnable = new GameObject("onEnable");
@@ -378,7 +378,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B13_ConsoleCodesAndCodeField()
+    public void ConsoleCodesAndCodeField()
     {
         var console = Wire(Add<oprst>());
         console.Obiekt.SetActive(false);
@@ -404,7 +404,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B14_CamerasSwitchAndFreeCamera()
+    public void CamerasSwitchAndFreeCamera()
     {
         var cameras = Add<CamerasSwitch>();
         cameras.cams = Objects(3, false);
@@ -426,7 +426,7 @@ public class UseTests : World
     }
 
     [Fact]
-    public void B15_GeneratorLeavingRoomAndReply()
+    public void GeneratorLeavingRoomAndReply()
     {
         var generator = Wire(Add<Generator>());
         generator.recharge.SetActive(false);

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Group C of JOBS.md: monsters, music, levels and effects.</summary>
+/// <summary>Monsters, music, levels and effects.</summary>
 public class WorldTests : World
 {
     /// <summary>The monster at the origin with eyes on itself and three waypoints; the player 20
@@ -38,7 +38,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C1_MonsterRoamsToWaypointsAndRestsAtEach()
+    public void MonsterRoamsToWaypointsAndRestsAtEach()
     {
         var ai = Monster(out _);
         Engine.Frame(0.1f);
@@ -57,7 +57,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C1_MonsterSeesThePlayerUnlessAWallOrHidingAndChases()
+    public void MonsterSeesThePlayerUnlessAWallOrHidingAndChases()
     {
         var ai = Monster(out var wall);
         Engine.Run(0.3f);
@@ -82,7 +82,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C1_MonsterZonesSlowdownStepsAndDestroyMe()
+    public void MonsterZonesSlowdownStepsAndDestroyMe()
     {
         var ai = Monster(out _);
         ai.me1 = ai.gameObject;
@@ -114,7 +114,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C2_MonsterZoneStartsTheChaseAndLeavingStopsIt()
+    public void MonsterZoneStartsTheChaseAndLeavingStopsIt()
     {
         var ai = Monster(out _);
         var zone = Add<FindPlayer>(x: 30);
@@ -131,7 +131,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C2_MonsterZoneDangerLightsSightAndKill()
+    public void MonsterZoneDangerLightsSightAndKill()
     {
         var ai = Monster(out _);
         ai.me1 = ai.gameObject;
@@ -165,7 +165,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C3_MusicCrossfadesAndFinalFade()
+    public void MusicCrossfadesAndFinalFade()
     {
         var music = Wire(Add<DynamicMusic>());
         music.audiochase.volume = 0;
@@ -187,7 +187,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C4_ChaserCatchesThePlayerAndTheWalkerStopsAtItsMark()
+    public void ChaserCatchesThePlayerAndTheWalkerStopsAtItsMark()
     {
         var chaser = Add<ChaseAI>();
         chaser.Nav = chaser.gameObject.AddComponent<NavMeshAgent>();
@@ -221,7 +221,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C5_StalkerFollowsAndStaringKills()
+    public void StalkerFollowsAndStaringKills()
     {
         var stalker = Add<Slender>();
         stalker.min = 5;
@@ -263,7 +263,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C6_ContinueLoadsTheSavedLevel()
+    public void ContinueLoadsTheSavedLevel()
     {
         var save = Add<SetPrefsCon>();
         save.num = 5;
@@ -273,7 +273,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C6_ContinueCodeBands()
+    public void ContinueCodeBands()
     {
         Engine.Load();
         var bands = new[] { (2, "floor1"), (11, "floor10"), (20, "St2Floor1"), (24, "St2Floor4b"), (28, "St2Floor8"), (30, "St2Floor1Demo"), (32, "St2Floor3Demo"), (0, null), (12, null) };
@@ -287,7 +287,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C7_NewGameResetsAndTheClockLoads()
+    public void NewGameResetsAndTheClockLoads()
     {
         PlayerPrefs.SetInt("canamount", 7);
         PlayerPrefs.SetInt("lighton", 1);
@@ -304,7 +304,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C8_EndingsDeathAndLoads()
+    public void EndingsDeathAndLoads()
     {
         Engine.Load();
         Enable<LoadEndingScene>();
@@ -338,7 +338,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C9_SecretsFoundAndCounted()
+    public void SecretsFoundAndCounted()
     {
         var output = new StringWriter();
         System.Console.SetOut(output);
@@ -357,7 +357,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C10_SoundsFadeRandomAndOnEnable()
+    public void SoundsFadeRandomAndOnEnable()
     {
         var fade = Add<AudioFade>();
         fade.audioSources = new[] { new GameObject("a").AddComponent<AudioSource>() };
@@ -376,7 +376,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C11_TextEffects()
+    public void TextEffects()
     {
         var write = Add<AutoWrite>();
         write.word = "Run";
@@ -421,7 +421,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C12_ThrownPropsAndSpawn()
+    public void ThrownPropsAndSpawn()
     {
         var back = Add<AddForce>();
         back.throwSpeed = 100;
@@ -454,7 +454,7 @@ public class WorldTests : World
     }
 
     [Fact]
-    public void C13_SceneHelpers()
+    public void SceneHelpers()
     {
         var kept = Add<DontDestroyStart>();
         var devLog = Wire(Add<DevLog>());
